@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class MultiresolutionObject : MonoBehaviour {
+	
+	public float x; 
+		
+	public float y;
+	
+	private SpriteRenderer render;
+	
+	// Use this for initialization
+	void Start () 
+	{
+		// Forces portrait so the width/height ratio used below matches the 480x800 reference
+		// layout.
+		Screen.orientation =  ScreenOrientation.Portrait;
+		
+		this.render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		
+		float W = Screen.width;
+		float H = Screen.height;
+		float XorigScale = this.transform.localScale.x;
+		
+		// Stretches width by the actual aspect against the reference: on 480x800 (W/H = 0.6) the
+		// factor 800/480 * 0.6 is exactly 1, so the original scale is kept.
+		float XscalePortraitA =  (XorigScale*800/480) * (W/H);
+		
+		
+		this.transform.localScale = new Vector3(XscalePortraitA, this.transform.localScale.y, this.transform.localScale.z);
+
+		// Same aspect correction for the x position; 480/800 * 0.6 gives 0.36 on a 480x800 screen,
+		// so this does not reduce to the original value the way the scale does.
+		float newX = (transform.localPosition.x *480/800) * (W/H);
+		this.transform.localPosition = new Vector3(newX , this.transform.localPosition.y, this.transform.localPosition.z);
+		
+	}
+	
+}

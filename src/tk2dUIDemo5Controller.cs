@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class tk2dUIDemo5Controller : tk2dUIBaseDemoController
+{
+	public tk2dUIScrollableArea autoScrollableArea;
+
+	public tk2dSpriteCollectionData collection;
+
+	public string gameObjName;
+
+	public int sortOrder;
+
+	public float padding;
+
+	public tk2dUIDemo5Controller()
+	{
+	}
+
+	private void Start()
+	{
+		float num = 2f;
+		float num2 = collection.spriteDefinitions[0].GetBounds().max.x - collection.spriteDefinitions[0].GetBounds().min.x + padding;
+		for (int i = 1; i <= collection.spriteDefinitions.Length - 2; i++)
+		{
+			GameObject gameObject = new GameObject(gameObjName + i);
+			tk2dSprite sprite = gameObject.AddComponent<tk2dSprite>();
+			sprite.Collection = collection;
+			sprite.spriteId = i;
+			sprite.SortingOrder = sortOrder;
+			sprite.SetSprite(sprite.Collection.GetSpriteIdByName(gameObjName + i));
+			SSButton sSButton = gameObject.AddComponent<SSButton>();
+			sprite.transform.localScale = new Vector3(1f, 1f, 0f);
+			gameObject.transform.parent = this.autoScrollableArea.contentContainer.transform;
+			gameObject.transform.localPosition = new Vector3(num, -2f, 0f);
+			num += num2;
+		}
+		this.autoScrollableArea.ContentLength = num;
+		GameObject gameObject2 = GameObject.Find("Content");
+		gameObject2.AddComponent<SSTouchScript>();
+	}
+
+	private void Update()
+	{
+		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		{
+			Application.LoadLevel(GameManager.Instance.i_SceneNo);
+		}
+	}
+}
