@@ -187,6 +187,7 @@ public class FSCMainScript : MonoBehaviour {
 		if(x > -1.681541f && x < 2.168656f && y < 2.073531f && y > -2.915457f){
 			// Each accepted tap adds one more DepthMask clone at the tap point.
 			Instantiate(masking, new Vector3(x,y,0), Quaternion.identity);
+			EatSound.audio.Play();
 		}
 	}
 	

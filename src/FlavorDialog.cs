@@ -84,8 +84,8 @@ public class FlavorDialog : MonoBehaviour {
 		bgSprite.SetSprite(bgSprite.Collection.GetSpriteIdByName("Screen1_THMB_BG"));
 		crossSprite.SetSprite(crossSprite.Collection.GetSpriteIdByName("cross"));
 		
-		FlavorDlgButton itemButton = (FlavorDlgButton)dialogCrossGO.AddComponent("FlavorDlgButton");
-		itemButton.TouchDown_Click_Event += crossButtonClicked;
+		FlavorDlgButton crossSpriteBtn = (FlavorDlgButton)dialogCrossGO.AddComponent("FlavorDlgButton");
+		crossSpriteBtn.TouchDown_Click_Event += crossButtonClicked;
 		
 		// The background draws under the cross, the cross draws under the thumbnails at sortOrder,
 		// and locks use a fixed 40.

@@ -14,6 +14,7 @@ public class FlavorSelection : MonoBehaviour {
 		GameManager.Instance.i_SceneNo = 2;
 		// Cleared on entry so no earlier pick carries over, and picks are 1-based.
 		GameManager.Instance.i_SelectedFlavor = 0;
+		GameManager.Instance.backFromStore = false;
 		// This makes FlavorDialog build the grid on its next Update.
 		GameManager.Instance.b_IsDialogClicked =true;
 		GameManager.Instance.s_DialogObjectName = "flavor";

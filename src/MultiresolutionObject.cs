@@ -28,9 +28,8 @@ public class MultiresolutionObject : MonoBehaviour {
 		
 		this.transform.localScale = new Vector3(XscalePortraitA, this.transform.localScale.y, this.transform.localScale.z);
 
-		// Same aspect correction for the x position; 480/800 * 0.6 gives 0.36 on a 480x800 screen,
-		// so this does not reduce to the original value the way the scale does.
-		float newX = (transform.localPosition.x *480/800) * (W/H);
+		// Same aspect correction for the x position, so on 480x800 the original x is kept too.
+		float newX = (transform.localPosition.x *800/480) * (W/H);
 		this.transform.localPosition = new Vector3(newX , this.transform.localPosition.y, this.transform.localPosition.z);
 		
 	}

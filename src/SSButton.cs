@@ -21,7 +21,11 @@ public class SSButton : MonoBehaviour
 	{
 	}
 
+	public int nameOfParent;
+
 	public event Action TouchDown_Click_Event;
+
+	public event Action<int> TouchDown_Click_Event_with_int_params;
 
 	private void Start()
 	{
@@ -36,9 +40,16 @@ public class SSButton : MonoBehaviour
 		{
 			createRect().Contains(vector);
 		}
-		else if (Input.GetMouseButtonUp(0) && createRect().Contains(vector) && this.TouchDown_Click_Event != null)
+		else if (Input.GetMouseButtonUp(0) && createRect().Contains(vector))
 		{
-			this.TouchDown_Click_Event();
+			if (this.TouchDown_Click_Event != null)
+			{
+				this.TouchDown_Click_Event();
+			}
+			if (this.TouchDown_Click_Event_with_int_params != null)
+			{
+				this.TouchDown_Click_Event_with_int_params(nameOfParent);
+			}
 		}
 	}
 

@@ -67,7 +67,7 @@ public class TSFirstDialog : MonoBehaviour
 		BtnTopping = GameObject.Find("BtnTopping");
 		BtnSideorder = GameObject.Find("BtnSideOrder");
 		BtnBack = GameObject.Find("Back");
-		this.mainScript = new ToppingFirstMainScript();
+		this.mainScript = (ToppingFirstMainScript)Object.FindObjectOfType(typeof(ToppingFirstMainScript));
 	}
 
 	private void clickOnItem(int num)

@@ -125,15 +125,12 @@ public class ToppingFirstMainScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// On Android the back key returns to scene 7 regardless of shape, unlike ButtonBack, which
-		// picks 6 or 7.
 		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)) {
 
 
             // The add-ons are marked DontDestroyOnLoad, so they must be destroyed by hand before
             // leaving or they would stay on the next screen.
-            destroyChilds();
-            Application.LoadLevel(7);
+            ButtonBack();
 		} 
 
     }

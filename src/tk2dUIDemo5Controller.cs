@@ -18,6 +18,8 @@ public class tk2dUIDemo5Controller : tk2dUIBaseDemoController
 
 	private void Start()
 	{
+		SSTouchScript touchScript = GameObject.Find("Content").AddComponent<SSTouchScript>();
+		System.Action[] buyActions = { touchScript.Buy_All_ButtonClick, touchScript.Buy_Candy_ButtonClick, touchScript.Buy_Addon_ButtonClick, touchScript.Buy_Sideorder_ButtonClick, touchScript.Buy_Topping_ButtonClick, touchScript.Buy_Flavor_ButtonClick };
 		float num = 2f;
 		float num2 = collection.spriteDefinitions[0].GetBounds().max.x - collection.spriteDefinitions[0].GetBounds().min.x + padding;
 		for (int i = 1; i <= collection.spriteDefinitions.Length - 2; i++)
@@ -29,14 +31,13 @@ public class tk2dUIDemo5Controller : tk2dUIBaseDemoController
 			sprite.SortingOrder = sortOrder;
 			sprite.SetSprite(sprite.Collection.GetSpriteIdByName(gameObjName + i));
 			SSButton sSButton = gameObject.AddComponent<SSButton>();
+			sSButton.TouchDown_Click_Event += buyActions[i - 1];
 			sprite.transform.localScale = new Vector3(1f, 1f, 0f);
 			gameObject.transform.parent = this.autoScrollableArea.contentContainer.transform;
 			gameObject.transform.localPosition = new Vector3(num, -2f, 0f);
 			num += num2;
 		}
 		this.autoScrollableArea.ContentLength = num;
-		GameObject gameObject2 = GameObject.Find("Content");
-		gameObject2.AddComponent<SSTouchScript>();
 	}
 
 	private void Update()
