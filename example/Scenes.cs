@@ -45,7 +45,7 @@ public static class Scenes
 	{
 		GameObject menu = Obj("MenuMainObject", 0f, -0.5f);
 		menu.AddComponent<MainMenuScript>();
-		GameObject background = Obj("MenuBg", 0f, 0f);
+		GameObject background = Obj("MenuBg", 0.5f, 0f);
 		background.AddComponent<SpriteRenderer>();
 		background.AddComponent<MultiresolutionObject>();
 		string[] buttons = { "BtnPlay", "BtnFun", "BtnRemoveAds", "BtnStore" };

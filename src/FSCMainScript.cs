@@ -133,7 +133,9 @@ public class FSCMainScript : MonoBehaviour {
 	}
 	
 	public void HomeButtonUp(){ 
-		AdsHandler.Instance.HideAdmob();
+		if(PlayerPrefsX.GetBool("remove_ads",true)){
+			AdsHandler.Instance.HideAdmob();
+		}
 		// The gameplay music object is destroyed only when going to the menu or replaying.
 		Destroy(GameObject.Find("GamePlaySound"));
 		destroyChilds();

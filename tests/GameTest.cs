@@ -53,29 +53,39 @@ public abstract class GameTest : IDisposable
 		Assert.Equal(new[] { r, g, b }, new[] { colour.r, colour.g, colour.b }.Select(c => (int)Math.Round(c * 255)));
 	}
 
-	// The player's way through the scenes, from the splash.
+	// The player's way through the scenes, from the splash; inFlavourGrid runs before flavour 3 is picked.
 	protected static void ToMenu() { Run("wait 3.5"); }
 	protected static void ToFlavour() { ToMenu(); Run("tap BtnPlay", "wait 0.1"); }
-	protected static void ToMixing() { ToFlavour(); Run("tap Screen1_THMB3", "wait 0.1"); }
 
-	protected static void Mix()
+	protected static void ToMixing(params string[] inFlavourGrid)
 	{
-		Run("drag MilkOnShlf 0 0.5", "wait 1.1", "drag CreamOnShlf 0 0.5", "drag EggFirstOnShlf 0 0.5",
-			"drag EggSecondOnShlf 0 0.5", "drag SugarOnShlf 0 0.5", "wait 1.1");
+		ToFlavour();
+		Run(inFlavourGrid);
+		Run("tap Screen1_THMB3", "wait 0.1");
 	}
 
-	protected static void ToBlending() { ToMixing(); Mix(); Run("tap Next", "wait 0.1"); }
-	protected static void ToShape() { ToBlending(); Run("drag Blender 1 1.5 210", "tap Next", "wait 0.1"); }
-
-	protected static void ToPouringOrScooping(int shape)
+	protected static void ToBlending(params string[] inFlavourGrid)
 	{
-		ToShape();
+		ToMixing(inFlavourGrid);
+		Run("drag MilkOnShlf 0 0.5", "wait 1.1", "drag CreamOnShlf 0 0.5", "drag EggFirstOnShlf 0 0.5",
+			"drag EggSecondOnShlf 0 0.5", "drag SugarOnShlf 0 0.5", "wait 1.1", "tap Next", "wait 0.1");
+	}
+
+	protected static void ToShape(params string[] inFlavourGrid)
+	{
+		ToBlending(inFlavourGrid);
+		Run("drag Blender 1 1.5 210", "tap Next", "wait 0.1");
+	}
+
+	protected static void ToPouringOrScooping(int shape, params string[] inFlavourGrid)
+	{
+		ToShape(inFlavourGrid);
 		Run("tap Screen2_" + shape, "wait 0.1");
 	}
 
-	protected static void ToDecorating(int shape)
+	protected static void ToDecorating(int shape, params string[] inFlavourGrid)
 	{
-		ToPouringOrScooping(shape);
+		ToPouringOrScooping(shape, inFlavourGrid);
 		if (shape <= 2) Run("tap BtnOn", "wait 2.1");
 		else Run("tap IceCream", "drag ScoopEmpty 0 0", "drag ScoopEmptySec 0.1 0.1");
 		Run("tap Next", "wait 0.1");
@@ -89,10 +99,9 @@ public abstract class GameTest : IDisposable
 
 	protected static void ToFinal() { ToDecorating(3); PickCandyToppingSideorder(); Run("tap Next", "wait 0.1"); }
 
-	/// <summary>Opens a scene from the menu as a script would, with the selections as they stand.</summary>
+	/// <summary>Opens a scene as a script would, with the selections as they stand.</summary>
 	protected static void Open(int scene)
 	{
-		ToMenu();
 		Application.LoadLevel(scene);
 		Run("wait 0.1");
 	}
