@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace Facebook
 {
-	public enum HttpMethod { GET, POST }
+	public enum HttpMethod { POST }
 }
 
 public class FBResult

@@ -15,7 +15,7 @@ public class tk2dSpriteDefinition
 
 public class tk2dSpriteCollectionData : UnityEngine.Object
 {
-	public tk2dSpriteDefinition[] spriteDefinitions = new tk2dSpriteDefinition[0];
+	public tk2dSpriteDefinition[] spriteDefinitions;
 
 	public tk2dSpriteCollectionData(string name, params string[] spriteNames)
 	{
@@ -74,7 +74,6 @@ public class tk2dButton : MonoBehaviour
 public class tk2dSpriteAnimationClip
 {
 	public enum WrapMode { Loop, Once }
-	public string name = "clip";
 	public WrapMode wrapMode = WrapMode.Loop;
 	public float length = 1f;
 }

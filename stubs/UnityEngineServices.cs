@@ -10,9 +10,9 @@ using System.Net;
 
 namespace UnityEngine
 {
-	public enum ScreenOrientation { Portrait, LandscapeLeft }
+	public enum ScreenOrientation { Portrait }
 	public enum RuntimePlatform { Android }
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 	public enum TextureFormat { RGB24 }
 
 	public static class Screen
