@@ -50,8 +50,10 @@ public static class Host
 				Release();
 				break;
 			case "key":
+				// A press lasts about a tenth of a second: held for three frames, then released.
 				Engine.PressKey(KeyCode.Escape);
-				Engine.Frame();
+				for (int i = 0; i < 3; i++) Engine.Frame();
+				Engine.ReleaseKey();
 				break;
 			case "wait":
 				for (int i = 0; i < Math.Round(Number(words[1]) * 30); i++) Engine.Frame();

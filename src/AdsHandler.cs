@@ -126,10 +126,12 @@ public class AdsHandler
         banner.Hide();
 	}
 	/// <summary>
-	/// Each call replaces the current interstitial with a new one and starts a fresh load.
+	/// Each call destroys the current interstitial, replaces it with a new one and starts a fresh load.
 	/// </summary>
 	public void InitializeAdmobInterstitial()
 	{
+		if(interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(lcAdmobIntstl);
         AdRequest request = createAdRequest();
         interstitial.LoadAd(request);

@@ -80,7 +80,7 @@ public class BowlFillingScript : MonoBehaviour
 		if(Application.platform == RuntimePlatform.Android)
 		{
 			// The Android back key loads the same scene as BackButtonUp.
-			if(Input.GetKey(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				Application.LoadLevel(5);
 			}

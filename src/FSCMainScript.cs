@@ -114,7 +114,7 @@ public class FSCMainScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			// The kept toppings are destroyed before leaving, the same as destroyChilds does for
 			// the buttons.
@@ -245,6 +245,7 @@ public class FSCMainScript : MonoBehaviour {
 		tex.Apply();
 		
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		
 		var wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");

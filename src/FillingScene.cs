@@ -45,9 +45,7 @@ public class FillingScene : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true on every frame the key is held, so the load can be requested more than
-		// once.
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{ Application.LoadLevel(5); }
 		if(enableAnimationColor)
 		{

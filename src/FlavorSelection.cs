@@ -27,7 +27,7 @@ public class FlavorSelection : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			if(PlayerPrefsX.GetBool("remove_ads",true)){
 				AdsHandler.Instance.HideAdmob();

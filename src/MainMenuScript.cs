@@ -89,7 +89,7 @@ public class MainMenuScript : MonoBehaviour
         delayTime = Time.time;
         if (Application.platform == RuntimePlatform.Android)
         {
-            if (Input.GetKey(KeyCode.Escape))
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
                 AdsHandler.Instance.loadAndroidNative();
                 AdsHandler.Instance.obj.Call("showAlert", "exitGame", "MenuMainObject", "Are you sure you want to exit ?");

@@ -95,8 +95,8 @@ public class ToppingFirstMainScript : MonoBehaviour {
 		_STopping.SetSprite(_STopping.Collection.GetSpriteIdByName("Screen4_Large_Flavor"+GameManager.Instance.i_SelectedTopping));
 		}
 		_SSideorder.SetSprite(_SSideorder.Collection.GetSpriteIdByName("Screen4_Large_Side_Decor"+GameManager.Instance.i_SelectedSideorder));
-		// This position puts Next in view; DisableButtons and addSelectedItem move it to other
-		// spots instead of deactivating it.
+		// This x is past the right edge of the 480-wide screen, so Next starts out of view;
+		// DisableButtons and addSelectedItem move it to other spots instead of deactivating it.
 		_SNext.transform.position = new Vector3(3.215571f,0.05450201f,0);
 		// Flavours are stored 1-based, the colour helper takes a 0-based index, so flavour 1 maps
 		// to colour 0.
@@ -125,7 +125,7 @@ public class ToppingFirstMainScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)) {
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape)) {
 
 
             // The add-ons are marked DontDestroyOnLoad, so they must be destroyed by hand before

@@ -42,7 +42,7 @@ public class tk2dUIDemo5Controller : tk2dUIBaseDemoController
 
 	private void Update()
 	{
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(GameManager.Instance.i_SceneNo);
 		}

@@ -28,6 +28,7 @@ namespace GoogleMobileAds.Api
 		public InterstitialAd(string adUnitId) { Engine.Print("[admob] interstitial " + adUnitId); }
 		public void LoadAd(AdRequest request) { Engine.Print("[admob] interstitial LoadAd"); }
 		public void Show() { Engine.Print("[admob] interstitial Show"); }
+		public void Destroy() { Engine.Print("[admob] interstitial Destroy"); }
 	}
 }
 

@@ -239,7 +239,7 @@ namespace UnityEngine
 		internal static int frameCount, loadedLevel, pendingLevel = -1;
 		internal static bool mouseHeld, mouseDown, mouseUp;
 		internal static Vector3 mousePosition;
-		internal static KeyCode? keyHeld;
+		internal static KeyCode? keyHeld, keyDown;
 		static bool pressNext, releaseNext;
 		static KeyCode? keyNext;
 		static GameObject dragTarget;
@@ -268,7 +268,7 @@ namespace UnityEngine
 			frameCount = 0;
 			pendingLevel = -1;
 			mouseHeld = mouseDown = mouseUp = pressNext = releaseNext = QuitRequested = false;
-			keyHeld = keyNext = null;
+			keyHeld = keyDown = keyNext = null;
 			dragTarget = null;
 			PlayerPrefs.Load();
 		}
@@ -291,6 +291,7 @@ namespace UnityEngine
 		public static void Move(float x, float y) { mousePosition = new Vector3(x, y, 0f); }
 		public static void Release() { releaseNext = true; }
 		public static void PressKey(KeyCode key) { keyNext = key; }
+		public static void ReleaseKey() { keyNext = null; }
 
 		/// <summary>Runs one frame of the player loop.</summary>
 		public static void Frame()
@@ -300,8 +301,8 @@ namespace UnityEngine
 			mouseUp = releaseNext && mouseHeld;
 			mouseHeld = (mouseHeld || mouseDown) && !mouseUp;
 			pressNext = releaseNext = false;
+			keyDown = keyNext == keyHeld ? null : keyNext;
 			keyHeld = keyNext;
-			keyNext = null;
 
 			if (mouseDown)
 			{

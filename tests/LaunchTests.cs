@@ -55,7 +55,7 @@ public class LaunchTests : GameTest
 		Assert.Equal(10, Scene);
 		Run("tap StoreBack", "key escape");
 		Assert.Equal(1, Scene);
-		Assert.True(Printed("[native] showAlert(exitGame, MenuMainObject, "));
+		Assert.Equal(1, CountPrinted("[native] showAlert(exitGame, MenuMainObject, "));
 		Run("send MenuMainObject exitGame");
 		Assert.True(Engine.QuitRequested);
 	}

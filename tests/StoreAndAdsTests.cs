@@ -63,9 +63,9 @@ public class StoreAndAdsTests : GameTest
 
 		Assert.Equal(new[] { "", "[native] showLeadBoltInterstitial()", "[chartboost] showInterstitial Default", "" },
 			Calls(AdsController.showChartboostAndLeadboltManually, 4));
-		Assert.Equal(new[] { "", "[heyzap] show default [admob] interstitial LoadAd", "" }, Calls(AdsController.ShowHeyzapManually, 3));
-		Assert.Equal(new[] { "[admob] interstitial Show", "[admob] interstitial LoadAd" }, Calls(AdsController.ShowAdmobManullay, 2));
-		Assert.Equal(new[] { "", "[admob] interstitial LoadAd [heyzap] show default", "[admob] interstitial Show", "" },
+		Assert.Equal(new[] { "", "[heyzap] show default [admob] interstitial Destroy [admob] interstitial LoadAd", "" }, Calls(AdsController.ShowHeyzapManually, 3));
+		Assert.Equal(new[] { "[admob] interstitial Show", "[admob] interstitial Destroy [admob] interstitial LoadAd" }, Calls(AdsController.ShowAdmobManullay, 2));
+		Assert.Equal(new[] { "", "[admob] interstitial Destroy [admob] interstitial LoadAd [heyzap] show default", "[admob] interstitial Show", "" },
 			Calls(AdsController.showAdmobAndHeyzapManually, 4));
 	}
 
