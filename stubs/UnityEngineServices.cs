@@ -37,7 +37,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return Engine.mousePosition; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.mouseUp; }
-		public static bool GetKey(KeyCode key) { return Engine.keyHeld == key; }
 		public static bool GetKeyDown(KeyCode key) { return Engine.keyDown == key; }
 	}
 
