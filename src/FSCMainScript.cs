@@ -241,7 +241,7 @@ public class FSCMainScript : MonoBehaviour {
 		var height = Screen.height;
 		var tex = new Texture2D( width, height, TextureFormat.RGB24, false );
 		// Read screen contents into the texture
-		tex.ReadPixels( new Rect(0f, 0f, (float)width, (float)height), 0, 0 );
+		tex.ReadPixels( new Rect(0f, 0f, width, height), 0, 0 );
 		tex.Apply();
 		
 		byte[] screenshot = tex.EncodeToPNG();

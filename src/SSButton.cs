@@ -29,7 +29,7 @@ public class SSButton : MonoBehaviour
 
 	private void Start()
 	{
-		Debug.Log((object)"Second");
+		Debug.Log("Second");
 		sprite = GetComponent<tk2dSprite>();
 	}
 
@@ -55,6 +55,6 @@ public class SSButton : MonoBehaviour
 
 	private Rect createRect()
 	{
-		return new Rect(Camera.main.WorldToScreenPoint(this.transform.position).x - Utils.getX(this.sprite.GetBounds().size.x * 100f) / 2f, (float)Screen.height - Camera.main.WorldToScreenPoint(this.transform.position).y - Utils.getY(this.sprite.GetBounds().size.y * 100f) / 2f, Utils.getX(this.sprite.GetBounds().size.x * 100f), Utils.getY(this.sprite.GetBounds().size.y * 100f));
+		return new Rect(Camera.main.WorldToScreenPoint(this.transform.position).x - Utils.getX(this.sprite.GetBounds().size.x * 100f) / 2f, Screen.height - Camera.main.WorldToScreenPoint(this.transform.position).y - Utils.getY(this.sprite.GetBounds().size.y * 100f) / 2f, Utils.getX(this.sprite.GetBounds().size.x * 100f), Utils.getY(this.sprite.GetBounds().size.y * 100f));
 	}
 }

@@ -15,13 +15,13 @@ public class SSTouchScript : MonoBehaviour
 
 	private void Start()
 	{
-		Debug.Log((object)"Store Touch script ..!");
+		Debug.Log("Store Touch script ..!");
 		GameManager.Instance.backFromStore = true;
 	}
 
 	public void backButton()
 	{
-		Debug.Log((object)"Back button called ..! ");
+		Debug.Log("Back button called ..! ");
 		Application.LoadLevel(GameManager.Instance.i_SceneNo);
 	}
 
@@ -57,7 +57,7 @@ public class SSTouchScript : MonoBehaviour
 
 	private void OnEnable()
 	{
-		Debug.Log((object)"OnEnable called..!");
+		Debug.Log("OnEnable called..!");
 		GoogleIAB.init("YOUR_GOOGLE_PLAY_PUBLIC_KEY");
 		GoogleIABManager.billingSupportedEvent += this.billingSupportedEvent;
 		GoogleIABManager.billingNotSupportedEvent += this.billingNotSupportedEvent;
@@ -72,7 +72,7 @@ public class SSTouchScript : MonoBehaviour
 
 	private void OnDisable()
 	{
-		Debug.Log((object)"OnDisable called..!");
+		Debug.Log("OnDisable called..!");
 		GoogleIABManager.billingSupportedEvent -= this.billingSupportedEvent;
 		GoogleIABManager.billingNotSupportedEvent -= this.billingNotSupportedEvent;
 		GoogleIABManager.queryInventorySucceededEvent -= this.queryInventorySucceededEvent;
@@ -86,12 +86,12 @@ public class SSTouchScript : MonoBehaviour
 
 	private void billingSupportedEvent()
 	{
-		Debug.Log((object)"**** billingSupportedEvent******");
+		Debug.Log("**** billingSupportedEvent******");
 	}
 
 	private void billingNotSupportedEvent(string error)
 	{
-		Debug.Log((object)("**** billingNotSupportedEvent**** " + error));
+		Debug.Log("**** billingNotSupportedEvent**** " + error);
 	}
 
 	private void queryInventorySucceededEvent(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
@@ -130,12 +130,12 @@ public class SSTouchScript : MonoBehaviour
 
 	private void queryInventoryFailedEvent(string error)
 	{
-		Debug.Log((object)("**** queryInventoryFailedEvent: " + error));
+		Debug.Log("**** queryInventoryFailedEvent: " + error);
 	}
 
 	private void purchaseCompleteAwaitingVerificationEvent(string purchaseData, string signature)
 	{
-		Debug.Log((object)("**** purchaseCompleteAwaitingVerificationEvent. purchaseData: " + purchaseData + ", signature: " + signature));
+		Debug.Log("**** purchaseCompleteAwaitingVerificationEvent. purchaseData: " + purchaseData + ", signature: " + signature);
 	}
 
 	private void purchaseSucceededEvent(GooglePurchase purchase)
@@ -168,16 +168,16 @@ public class SSTouchScript : MonoBehaviour
 
 	private void purchaseFailedEvent(string error)
 	{
-		Debug.Log((object)("**** purchaseFailedEvent: " + error));
+		Debug.Log("**** purchaseFailedEvent: " + error);
 	}
 
 	private void consumePurchaseSucceededEvent(GooglePurchase purchase)
 	{
-		Debug.Log((object)("**** consumePurchaseSucceededEvent: " + purchase));
+		Debug.Log("**** consumePurchaseSucceededEvent: " + purchase);
 	}
 
 	private void consumePurchaseFailedEvent(string error)
 	{
-		Debug.Log((object)("**** consumePurchaseFailedEvent: " + error));
+		Debug.Log("**** consumePurchaseFailedEvent: " + error);
 	}
 }

@@ -12,14 +12,14 @@ public class StoreSound : MonoBehaviour
 	{
 		if (GameManager.Instance.i_SceneNo == 1)
 		{
-			Debug.Log((object)"HERE");
+			Debug.Log("HERE");
 			GameObject.Find("StoreSound").audio.Play();
 		}
 	}
 
 	public void CrossButtonUp()
 	{
-		Debug.Log((object)"Back button called ..! ");
+		Debug.Log("Back button called ..! ");
 		Application.LoadLevel(GameManager.Instance.i_SceneNo);
 	}
 
