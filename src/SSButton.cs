@@ -17,10 +17,6 @@ public class SSButton : MonoBehaviour
 
 	private float speed = 10f;
 
-	public SSButton()
-	{
-	}
-
 	public int nameOfParent;
 
 	public event Action TouchDown_Click_Event;

@@ -9,10 +9,6 @@ public class SSTouchScript : MonoBehaviour
 
 	private bool isDragble = true;
 
-	public SSTouchScript()
-	{
-	}
-
 	private void Start()
 	{
 		Debug.Log("Store Touch script ..!");

@@ -4,10 +4,6 @@ public class StoreSound : MonoBehaviour
 {
 	private GameObject BgSound;
 
-	public StoreSound()
-	{
-	}
-
 	private void Start()
 	{
 		if (GameManager.Instance.i_SceneNo == 1)

@@ -55,10 +55,6 @@ public class TSFirstDialog : MonoBehaviour
 
 	private GameObject BtnBack;
 
-	public TSFirstDialog()
-	{
-	}
-
 	private void Start()
 	{
 		buttonClickSoundObject = GameObject.Find("ClickSound");

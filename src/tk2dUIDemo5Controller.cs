@@ -12,10 +12,6 @@ public class tk2dUIDemo5Controller : tk2dUIBaseDemoController
 
 	public float padding;
 
-	public tk2dUIDemo5Controller()
-	{
-	}
-
 	private void Start()
 	{
 		SSTouchScript touchScript = GameObject.Find("Content").AddComponent<SSTouchScript>();
