@@ -5,23 +5,23 @@ using System;
 public class AdsScript : MonoBehaviour
 {
 	/// <summary>
-	/// These are parallel lists: myStatus[i] records whether package myList[i] is installed. Keep
-	/// both the same length and order.
+	/// These are parallel lists: installedStatus[i] records whether package packageList[i] is
+	/// installed. Keep both the same length and order.
 	/// </summary>
-	ArrayList myList = new ArrayList();
-	ArrayList myStatus = new ArrayList();
+	ArrayList packageList = new ArrayList();
+	ArrayList installedStatus = new ArrayList();
 
 
 	// Use this for initialization
 	void Start ()
 	{
-		myList.Add("com.plum.wrist.surgery");
-		myList.Add("com.plum.manicure.nailsalons");
-		myList.Add("com.plum.lips.spa");
+		packageList.Add("com.plum.wrist.surgery");
+		packageList.Add("com.plum.manicure.nailsalons");
+		packageList.Add("com.plum.lips.spa");
 
-		myStatus.Add(false);
-		myStatus.Add(false);
-		myStatus.Add(false);
+		installedStatus.Add(false);
+		installedStatus.Add(false);
+		installedStatus.Add(false);
 
 		ShowAd("unity");
 
@@ -33,7 +33,7 @@ public class AdsScript : MonoBehaviour
 		{
 			// "eclipse" marks the package last checked as installed. ShowAdCounter is 1-based, so
 			// a check must have run first.
-			myStatus[AdsHandler.Instance.ShowAdCounter-1] = true;
+			installedStatus[AdsHandler.Instance.ShowAdCounter-1] = true;
 		}
 
 		// Checks stop once every package is marked installed.
@@ -46,9 +46,9 @@ public class AdsScript : MonoBehaviour
 				AdsHandler.Instance.ShowAdCounter = 0;
 			}
 				AdsHandler.Instance.ShowAdCounter++;
-			if(AdsHandler.Instance.ShowAdCounter <= myList.Count)
+			if(AdsHandler.Instance.ShowAdCounter <= packageList.Count)
 			{
-				AdsHandler.Instance.CheckInstalledApp(myList[AdsHandler.Instance.ShowAdCounter-1].ToString()); 
+				AdsHandler.Instance.CheckInstalledApp(packageList[AdsHandler.Instance.ShowAdCounter-1].ToString()); 
 			}
 		 }
 	}
@@ -58,16 +58,16 @@ public class AdsScript : MonoBehaviour
 	/// </summary>
 	public bool allAppsInstalled()
 	{
-		bool i = true;
-		for(int j = 0;j<myStatus.Count;j++)
+		bool allInstalled = true;
+		for(int j = 0;j<installedStatus.Count;j++)
 		{
-			if(!(bool)myStatus[j])
+			if(!(bool)installedStatus[j])
 			{
-				i = false;
+				allInstalled = false;
 				break;
 			}
 		}
-		return i;
+		return allInstalled;
 	}
    
 	// Update is called once per frame
@@ -77,7 +77,7 @@ public class AdsScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// pNum 1 to 3 follows the myList order, and other values do nothing.
+	/// pNum 1 to 3 follows the packageList order, and other values do nothing.
 	/// </summary>
 	void AdClicked(int pNum)
 	{

@@ -31,12 +31,12 @@ public class SSButton : MonoBehaviour
 
 	private void Update()
 	{
-		Vector2 vector = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+		Vector2 touchPoint = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		if (Input.GetMouseButtonDown(0))
 		{
-			createRect().Contains(vector);
+			createRect().Contains(touchPoint);
 		}
-		else if (Input.GetMouseButtonUp(0) && createRect().Contains(vector))
+		else if (Input.GetMouseButtonUp(0) && createRect().Contains(touchPoint))
 		{
 			if (this.TouchDown_Click_Event != null)
 			{

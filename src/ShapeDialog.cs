@@ -147,10 +147,10 @@ public class ShapeDialog : MonoBehaviour
 
     public void destroyChilds() 
     {
-        int j = gameObject.transform.childCount;
-        if (j != 0)
+        int totalChilds = gameObject.transform.childCount;
+        if (totalChilds != 0)
         {
-            for (int i = 0; i < j; i++)
+            for (int i = 0; i < totalChilds; i++)
             {
                 Destroy(transform.GetChild(i).gameObject);
                 if (ItemList != null)

@@ -175,8 +175,8 @@ public class TSFirstDialog : MonoBehaviour
 		this.crossSprite.spriteId = 25;
 		this.bgSprite.SetSprite(this.bgSprite.Collection.GetSpriteIdByName("Dialoge"));
 		this.crossSprite.SetSprite(this.crossSprite.Collection.GetSpriteIdByName("cross"));
-		TSFirstDlgButton tSFirstDlgButton = this.dialogCrossGO.AddComponent<TSFirstDlgButton>();
-		tSFirstDlgButton.TouchDown_Click_Event += this.crossButtonClicked;
+		TSFirstDlgButton crossSpriteBtn = this.dialogCrossGO.AddComponent<TSFirstDlgButton>();
+		crossSpriteBtn.TouchDown_Click_Event += this.crossButtonClicked;
 		this.bgSprite.SortingOrder = this.sortOrder - 2;
 		this.crossSprite.SortingOrder = this.sortOrder - 1;
 		this.bgSprite.transform.position = new Vector3(0f, 0f);
@@ -224,12 +224,12 @@ public class TSFirstDialog : MonoBehaviour
 		this.ItemList = new ArrayList();
 		for (int i = 1; i <= this.rows * this.cols; i++)
 		{
-			GameObject gameObject = new GameObject(this.gameObjName + i);
-			gameObject.transform.parent = this.gameObject.transform;
-			tk2dSprite itemSprite = gameObject.AddComponent<tk2dSprite>();
-			TSFirstDlgButton tSFirstDlgButton2 = gameObject.AddComponent<TSFirstDlgButton>();
-			tSFirstDlgButton2.nameOfParent = i;
-			tSFirstDlgButton2.TouchDown_Click_Event_with_int_params += clickOnItem;
+			GameObject go = new GameObject(this.gameObjName + i);
+			go.transform.parent = this.gameObject.transform;
+			tk2dSprite itemSprite = go.AddComponent<tk2dSprite>();
+			TSFirstDlgButton itemButton = go.AddComponent<TSFirstDlgButton>();
+			itemButton.nameOfParent = i;
+			itemButton.TouchDown_Click_Event_with_int_params += clickOnItem;
 			itemSprite.Collection = this.collection;
 			itemSprite.spriteId = i;
 			itemSprite.SetSprite(itemSprite.Collection.GetSpriteIdByName(this.gameObjName + i));
@@ -239,55 +239,55 @@ public class TSFirstDialog : MonoBehaviour
 			{
 				if (PlayerPrefsX.GetBool("CANDY_" + i + "_LOCKED", true))
 				{
-					GameObject gameObject2 = new GameObject("lock");
-					gameObject2.transform.parent = gameObject.transform;
-					tk2dSprite lockSprite2 = gameObject2.AddComponent<tk2dSprite>();
-					lockSprite2.Collection = this.collection;
-					lockSprite2.SetSprite(lockSprite2.Collection.GetSpriteIdByName("lock"));
-					lockSprite2.transform.position = new Vector3(0f, 0f, 0f);
-					lockSprite2.SortingOrder = 40;
+					GameObject lockGO = new GameObject("lock");
+					lockGO.transform.parent = go.transform;
+					tk2dSprite lockSprite = lockGO.AddComponent<tk2dSprite>();
+					lockSprite.Collection = this.collection;
+					lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+					lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+					lockSprite.SortingOrder = 40;
 				}
 			}
 			else if (GameManager.Instance.s_DialogObjectName.Equals("sideorder"))
 			{
 				if (PlayerPrefsX.GetBool("SIDEORDER_" + i + "_LOCKED", true))
 				{
-					GameObject gameObject3 = new GameObject("lock");
-					gameObject3.transform.parent = gameObject.transform;
-					tk2dSprite lockSprite3 = gameObject3.AddComponent<tk2dSprite>();
-					lockSprite3.Collection = this.collection;
-					lockSprite3.SetSprite(lockSprite3.Collection.GetSpriteIdByName("lock"));
-					lockSprite3.transform.position = new Vector3(0f, 0f, 0f);
-					lockSprite3.SortingOrder = 40;
+					GameObject lockGO = new GameObject("lock");
+					lockGO.transform.parent = go.transform;
+					tk2dSprite lockSprite = lockGO.AddComponent<tk2dSprite>();
+					lockSprite.Collection = this.collection;
+					lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+					lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+					lockSprite.SortingOrder = 40;
 				}
 			}
 			else if (GameManager.Instance.s_DialogObjectName.Equals("addon"))
 			{
 				if (PlayerPrefsX.GetBool("ADDON_" + i + "_LOCKED", true))
 				{
-					GameObject gameObject4 = new GameObject("lock");
-					gameObject4.transform.parent = gameObject.transform;
-					tk2dSprite lockSprite4 = gameObject4.AddComponent<tk2dSprite>();
-					lockSprite4.Collection = this.collection;
-					lockSprite4.SetSprite(lockSprite4.Collection.GetSpriteIdByName("lock"));
-					lockSprite4.transform.position = new Vector3(0f, 0f, 0f);
-					lockSprite4.SortingOrder = 40;
+					GameObject lockGO = new GameObject("lock");
+					lockGO.transform.parent = go.transform;
+					tk2dSprite lockSprite = lockGO.AddComponent<tk2dSprite>();
+					lockSprite.Collection = this.collection;
+					lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+					lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+					lockSprite.SortingOrder = 40;
 				}
 			}
 			else if (GameManager.Instance.s_DialogObjectName.Equals("topping") && PlayerPrefsX.GetBool("TOPPING_" + i + "_LOCKED", true))
 			{
-				GameObject gameObject5 = new GameObject("lock");
-				gameObject5.transform.parent = gameObject.transform;
-				tk2dSprite lockSprite5 = gameObject5.AddComponent<tk2dSprite>();
-				lockSprite5.Collection = this.collection;
-				lockSprite5.SetSprite(lockSprite5.Collection.GetSpriteIdByName("lock"));
-				lockSprite5.transform.position = new Vector3(0f, 0f, 0f);
-				lockSprite5.SortingOrder = 40;
+				GameObject lockGO = new GameObject("lock");
+				lockGO.transform.parent = go.transform;
+				tk2dSprite lockSprite = lockGO.AddComponent<tk2dSprite>();
+				lockSprite.Collection = this.collection;
+				lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+				lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+				lockSprite.SortingOrder = 40;
 			}
 			this.numberofElements++;
 		}
-		float x = ((tk2dSprite)this.ItemList[0]).GetBounds().size.x;
-		float y = ((tk2dSprite)this.ItemList[0]).GetBounds().size.y;
+		float width = ((tk2dSprite)this.ItemList[0]).GetBounds().size.x;
+		float height = ((tk2dSprite)this.ItemList[0]).GetBounds().size.y;
 		for (int j = 0; j < this.rows; j++)
 		{
 			this.xIncrement = this.startX;
@@ -296,7 +296,7 @@ public class TSFirstDialog : MonoBehaviour
 				if (j * this.cols + k < this.numberofElements)
 				{
 					((tk2dSprite)this.ItemList[j * this.cols + k]).transform.position = new Vector3(this.xIncrement, this.startY);
-					this.xIncrement += x + this.horPad;
+					this.xIncrement += width + this.horPad;
 				}
 				else
 				{
@@ -308,7 +308,7 @@ public class TSFirstDialog : MonoBehaviour
 			{
 				break;
 			}
-			this.startY -= y + this.verPad;
+			this.startY -= height + this.verPad;
 		}
 		this.gameObject.transform.Translate(new Vector3(0f, 0f, 0f));
 	}
@@ -339,9 +339,9 @@ public class TSFirstDialog : MonoBehaviour
 		BtnBack.SetActive(true);
 		if (this.mainScript.checkAllSelection())
 		{
-			GameObject gameObject = GameObject.Find("Next");
-			tk2dSprite component = gameObject.GetComponent<tk2dSprite>();
-			component.transform.position = new Vector3(1.771289f, -2.88225f, 0f);
+			GameObject BtnNextObj = GameObject.Find("Next");
+			tk2dSprite _SNext = BtnNextObj.GetComponent<tk2dSprite>();
+			_SNext.transform.position = new Vector3(1.771289f, -2.88225f, 0f);
 		}
 	}
 

@@ -16,24 +16,24 @@ public class tk2dUIDemo5Controller : tk2dUIBaseDemoController
 	{
 		SSTouchScript touchScript = GameObject.Find("Content").AddComponent<SSTouchScript>();
 		System.Action[] buyActions = { touchScript.Buy_All_ButtonClick, touchScript.Buy_Candy_ButtonClick, touchScript.Buy_Addon_ButtonClick, touchScript.Buy_Sideorder_ButtonClick, touchScript.Buy_Topping_ButtonClick, touchScript.Buy_Flavor_ButtonClick };
-		float num = 2f;
-		float num2 = collection.spriteDefinitions[0].GetBounds().max.x - collection.spriteDefinitions[0].GetBounds().min.x + padding;
+		float x = 2f;
+		float itemWidth = collection.spriteDefinitions[0].GetBounds().max.x - collection.spriteDefinitions[0].GetBounds().min.x + padding;
 		for (int i = 1; i <= collection.spriteDefinitions.Length - 2; i++)
 		{
-			GameObject gameObject = new GameObject(gameObjName + i);
-			tk2dSprite sprite = gameObject.AddComponent<tk2dSprite>();
+			GameObject go = new GameObject(gameObjName + i);
+			tk2dSprite sprite = go.AddComponent<tk2dSprite>();
 			sprite.Collection = collection;
 			sprite.spriteId = i;
 			sprite.SortingOrder = sortOrder;
 			sprite.SetSprite(sprite.Collection.GetSpriteIdByName(gameObjName + i));
-			SSButton sSButton = gameObject.AddComponent<SSButton>();
-			sSButton.TouchDown_Click_Event += buyActions[i - 1];
+			SSButton button = go.AddComponent<SSButton>();
+			button.TouchDown_Click_Event += buyActions[i - 1];
 			sprite.transform.localScale = new Vector3(1f, 1f, 0f);
-			gameObject.transform.parent = this.autoScrollableArea.contentContainer.transform;
-			gameObject.transform.localPosition = new Vector3(num, -2f, 0f);
-			num += num2;
+			go.transform.parent = this.autoScrollableArea.contentContainer.transform;
+			go.transform.localPosition = new Vector3(x, -2f, 0f);
+			x += itemWidth;
 		}
-		this.autoScrollableArea.ContentLength = num;
+		this.autoScrollableArea.ContentLength = x;
 	}
 
 	private void Update()
