@@ -99,11 +99,11 @@ public class FSCMainScript : MonoBehaviour {
         
 		// Toppings placed earlier are kept but frozen: their drag and collider are removed and
 		// they are reparented under FinalSceneObject.
-		if(GameManager.Instance.vegetableList != null){
-			for(int i=0;i<GameManager.Instance.vegetableList.Count;i++){
-				Destroy(GameManager.Instance.vegetableList[i].GetComponent<Drag>());
-				GameManager.Instance.vegetableList[i].transform.parent = GameObject.Find("FinalSceneObject").transform;
-				Destroy(GameManager.Instance.vegetableList[i].GetComponent<BoxCollider>());
+		if(GameManager.Instance.addonList != null){
+			for(int i=0;i<GameManager.Instance.addonList.Count;i++){
+				Destroy(GameManager.Instance.addonList[i].GetComponent<Drag>());
+				GameManager.Instance.addonList[i].transform.parent = GameObject.Find("FinalSceneObject").transform;
+				Destroy(GameManager.Instance.addonList[i].GetComponent<BoxCollider>());
 			}
 		}
 		
@@ -118,9 +118,9 @@ public class FSCMainScript : MonoBehaviour {
 		{
 			// The kept toppings are destroyed before leaving, the same as destroyChilds does for
 			// the buttons.
-			if(GameManager.Instance.vegetableList != null){
-				for(int i=0;i<GameManager.Instance.vegetableList.Count;i++){
-					Destroy(GameManager.Instance.vegetableList[i]);
+			if(GameManager.Instance.addonList != null){
+				for(int i=0;i<GameManager.Instance.addonList.Count;i++){
+					Destroy(GameManager.Instance.addonList[i]);
 				}
 			}
 			Application.LoadLevel(8);
@@ -174,9 +174,9 @@ public class FSCMainScript : MonoBehaviour {
 	}
 	
 	public void destroyChilds(){
-		if(GameManager.Instance.vegetableList != null){
-			for(int i=0;i<GameManager.Instance.vegetableList.Count;i++){
-				Destroy(GameManager.Instance.vegetableList[i]);
+		if(GameManager.Instance.addonList != null){
+			for(int i=0;i<GameManager.Instance.addonList.Count;i++){
+				Destroy(GameManager.Instance.addonList[i]);
 			}
 		}
 	}

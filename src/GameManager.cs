@@ -103,7 +103,7 @@ public class GameManager
 	public GameObject TapToEatText;
 	
 	
-	public List<GameObject> vegetableList;
+	public List<GameObject> addonList;
 	
 	
 	

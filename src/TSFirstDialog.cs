@@ -74,11 +74,11 @@ public class TSFirstDialog : MonoBehaviour
 			if (PlayerPrefsX.GetBool("CANDY_" + num + "_LOCKED", true))
 			{
 				Application.LoadLevel(10);
-				if (GameManager.Instance.vegetableList != null)
+				if (GameManager.Instance.addonList != null)
 				{
-					for (int i = 0; i < GameManager.Instance.vegetableList.Count; i++)
+					for (int i = 0; i < GameManager.Instance.addonList.Count; i++)
 					{
-						GameManager.Instance.vegetableList[i].SetActive(false);
+						GameManager.Instance.addonList[i].SetActive(false);
 					}
 				}
 			}
@@ -93,11 +93,11 @@ public class TSFirstDialog : MonoBehaviour
 			if (PlayerPrefsX.GetBool("ADDON_" + num + "_LOCKED", true))
 			{
 				Application.LoadLevel(10);
-				if (GameManager.Instance.vegetableList != null)
+				if (GameManager.Instance.addonList != null)
 				{
-					for (int j = 0; j < GameManager.Instance.vegetableList.Count; j++)
+					for (int j = 0; j < GameManager.Instance.addonList.Count; j++)
 					{
-						GameManager.Instance.vegetableList[j].SetActive(false);
+						GameManager.Instance.addonList[j].SetActive(false);
 					}
 				}
 			}
@@ -112,11 +112,11 @@ public class TSFirstDialog : MonoBehaviour
 			if (PlayerPrefsX.GetBool("SIDEORDER_" + num + "_LOCKED", true))
 			{
 				Application.LoadLevel(10);
-				if (GameManager.Instance.vegetableList != null)
+				if (GameManager.Instance.addonList != null)
 				{
-					for (int k = 0; k < GameManager.Instance.vegetableList.Count; k++)
+					for (int k = 0; k < GameManager.Instance.addonList.Count; k++)
 					{
-						GameManager.Instance.vegetableList[k].SetActive(false);
+						GameManager.Instance.addonList[k].SetActive(false);
 					}
 				}
 			}
@@ -131,11 +131,11 @@ public class TSFirstDialog : MonoBehaviour
 			if (PlayerPrefsX.GetBool("TOPPING_" + num + "_LOCKED", true))
 			{
 				Application.LoadLevel(10);
-				if (GameManager.Instance.vegetableList != null)
+				if (GameManager.Instance.addonList != null)
 				{
-					for (int l = 0; l < GameManager.Instance.vegetableList.Count; l++)
+					for (int l = 0; l < GameManager.Instance.addonList.Count; l++)
 					{
-						GameManager.Instance.vegetableList[l].SetActive(false);
+						GameManager.Instance.addonList[l].SetActive(false);
 					}
 				}
 			}
@@ -347,11 +347,11 @@ public class TSFirstDialog : MonoBehaviour
 
 	private void DestroyMainObject()
 	{
-		if (GameManager.Instance.vegetableList != null)
+		if (GameManager.Instance.addonList != null)
 		{
-			for (int i = 0; i < GameManager.Instance.vegetableList.Count; i++)
+			for (int i = 0; i < GameManager.Instance.addonList.Count; i++)
 			{
-				Object.Destroy(GameManager.Instance.vegetableList[i]);
+				Object.Destroy(GameManager.Instance.addonList[i]);
 			}
 		}
 	}

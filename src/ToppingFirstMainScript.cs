@@ -27,26 +27,26 @@ public class ToppingFirstMainScript : MonoBehaviour {
     tk2dSprite _SSideorder;
     tk2dSprite _SCream;
     tk2dSprite _SNext;
-    int i_vegItemCounter;
+    int i_addonItemCounter;
 
 	// Use this for initialization
 	void Start () {
 
-        i_vegItemCounter = 0;
+        i_addonItemCounter = 0;
 
 		// Returning from the store keeps every selection; the add-on objects survived the store
 		// scene through DontDestroyOnLoad, so they are only shown again.
 		if(GameManager.Instance.backFromStore){
 			GameManager.Instance.backFromStore = false;
-			if(GameManager.Instance.vegetableList != null){
-			for(int i=0;i<GameManager.Instance.vegetableList.Count;i++){
+			if(GameManager.Instance.addonList != null){
+			for(int i=0;i<GameManager.Instance.addonList.Count;i++){
 
-				GameManager.Instance.vegetableList[i].SetActive(true);			
+				GameManager.Instance.addonList[i].SetActive(true);			
 
 			}
 			// The counter must match the list length, because addSelectedItem indexes the list
 			// with it right after each Add.
-			i_vegItemCounter = GameManager.Instance.vegetableList.Count;
+			i_addonItemCounter = GameManager.Instance.addonList.Count;
 		  }
 		}else{
         //set selection variables in gamemanager
@@ -58,7 +58,7 @@ public class ToppingFirstMainScript : MonoBehaviour {
 		GameManager.Instance.b_isCandySelected = false;
 		// A fresh entry resets all picks to item 0 and starts an empty add-on list; index 0 picks
 		// the default sprite names below.
-		GameManager.Instance.vegetableList = new List<GameObject>();
+		GameManager.Instance.addonList = new List<GameObject>();
 		}
 
         // The scene number is kept in the manager so other screens can tell where the player came
@@ -140,12 +140,12 @@ public class ToppingFirstMainScript : MonoBehaviour {
     /// </summary>
     public void destroyChilds()
     {
-        if (GameManager.Instance.vegetableList != null)
+        if (GameManager.Instance.addonList != null)
         {
-            for (int i = 0; i < GameManager.Instance.vegetableList.Count; i++)
+            for (int i = 0; i < GameManager.Instance.addonList.Count; i++)
             {
 
-                Destroy(GameManager.Instance.vegetableList[i]);
+                Destroy(GameManager.Instance.addonList[i]);
             }
         }
     }
@@ -251,23 +251,23 @@ public class ToppingFirstMainScript : MonoBehaviour {
 			GameManager.Instance.b_isAddonSelected = true;
 			// Each add-on is a new root object; DontDestroyOnLoad lets it survive a trip to the
 			// store and back.
-			GameManager.Instance.vegetableList.Add(new GameObject("Addons"));
-			DontDestroyOnLoad(GameManager.Instance.vegetableList[i_vegItemCounter]);
-			tk2dSprite vegSprite = GameManager.Instance.vegetableList[i_vegItemCounter].AddComponent<tk2dSprite>();
+			GameManager.Instance.addonList.Add(new GameObject("Addons"));
+			DontDestroyOnLoad(GameManager.Instance.addonList[i_addonItemCounter]);
+			tk2dSprite addonSprite = GameManager.Instance.addonList[i_addonItemCounter].AddComponent<tk2dSprite>();
             // The add-on collection is loaded from Resources at this path, so the asset must stay
             // under a Resources folder.
-            vegSprite.Collection = Resources.Load("AddonCollection Data/AddonCollection", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
-			vegSprite.spriteId = GameManager.Instance.i_SelectedAddon;
-			vegSprite.SetSprite(vegSprite.Collection.GetSpriteIdByName("Screen4_Large_Topping"+GameManager.Instance.i_SelectedAddon));
+            addonSprite.Collection = Resources.Load("AddonCollection Data/AddonCollection", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+			addonSprite.spriteId = GameManager.Instance.i_SelectedAddon;
+			addonSprite.SetSprite(addonSprite.Collection.GetSpriteIdByName("Screen4_Large_Topping"+GameManager.Instance.i_SelectedAddon));
 			// Sorting order 10 keeps add-ons drawn above the dessert layers.
-			vegSprite.SortingOrder = 10;
-			vegSprite.transform.position = new Vector3(0,0,0);
+			addonSprite.SortingOrder = 10;
+			addonSprite.transform.position = new Vector3(0,0,0);
 
 			// Drag requires a BoxCollider, so adding Drag also adds one, which makes the new
 			// sprite draggable.
-			GameManager.Instance.vegetableList[i_vegItemCounter].AddComponent<Drag>();
+			GameManager.Instance.addonList[i_addonItemCounter].AddComponent<Drag>();
 			// Advanced only after the object is fully set up, keeping it equal to the list length.
-			i_vegItemCounter++;
+			i_addonItemCounter++;
         }
 
         // Next moves into place only once candy, topping and side decoration are all chosen;

@@ -27,7 +27,7 @@ public class DecoratingTests : GameTest
 		Run("tap StoreBack", "wait 0.1", "tap BtnAddon", "wait 0.1", "tap Screen4_Dial_Topping3");
 		Assert.Equal(8, Scene);
 		Assert.True(At("Next").x < 2.4f);
-		List<GameObject> addons = GameManager.Instance.vegetableList;
+		List<GameObject> addons = GameManager.Instance.addonList;
 		Assert.Equal(2, addons.Count);
 		Assert.Equal(new Vector3(1f, 1f, 0f), addons[0].transform.position);
 		Assert.Single(addons[0].GetComponents<tk2dSprite>());
@@ -59,7 +59,7 @@ public class DecoratingTests : GameTest
 			Assert.Equal(8, Scene);
 		}
 		Assert.True(At("Next").x > 2.4f);
-		Assert.Empty(GameManager.Instance.vegetableList);
+		Assert.Empty(GameManager.Instance.addonList);
 	}
 
 	[Fact]
