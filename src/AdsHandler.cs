@@ -38,7 +38,7 @@ public class AdsHandler
 
     public AndroidJavaClass adTest;
 	public AndroidJavaObject _adTestObj;
-	public AndroidJavaObject obj;
+	public AndroidJavaObject androidNative;
 
 	private AdsHandler()
 	{}
@@ -161,15 +161,15 @@ public class AdsHandler
 	 */
 	public void ShowLeadboltAlert()
 	{
-		// Reloads the bridge, so obj is set even if InitializeAds never ran.
+		// Reloads the bridge, so androidNative is set even if InitializeAds never ran.
 		loadAndroidNative ();
-		obj.Call("showAlert",lcLbAlert);
+		androidNative.Call("showAlert",lcLbAlert);
 		 
 	}
 	public void ShowLeadboltInterstitial()
 	{
 		loadAndroidNative ();
-		obj.Call("showLeadBoltInterstitial",lcLbIntstl);
+		androidNative.Call("showLeadBoltInterstitial",lcLbIntstl);
 		
 	}
 	/*
@@ -180,18 +180,18 @@ public class AdsHandler
 	 public void CheckInstalledApp(string AppPackage)
 	{
 		loadAndroidNative ();
-		 obj.Call("CheckInstalledApp",AppPackage);
+		 androidNative.Call("CheckInstalledApp",AppPackage);
 	}
 	/// <summary>
-	/// The bridge is rebuilt on every call. obj is read from the static _instance field after
-	/// instance() is called, not taken from that call's result.
+	/// The bridge is rebuilt on every call. androidNative is read from the static _instance field
+	/// after instance() is called, not taken from that call's result.
 	/// </summary>
 	public void loadAndroidNative()
 	{
 		Debug.Log ("LOAD ECLIPSE JAR FILE");
 		adTest = new AndroidJavaClass("com.plum.androidlib.AdsClass");  
 		_adTestObj = adTest.CallStatic<AndroidJavaObject>("instance");
-		obj = adTest.GetStatic<AndroidJavaObject>("_instance");
+		androidNative = adTest.GetStatic<AndroidJavaObject>("_instance");
 	}
 	/*	
 	 * Name 		:	StartGoogleAnalyticSession

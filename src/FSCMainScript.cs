@@ -222,7 +222,7 @@ public class FSCMainScript : MonoBehaviour {
 	private void LoginCallback(FBResult result){
         if (FB.IsLoggedIn){
 			StartCoroutine(TakeScreenshot());
-			AdsHandler.Instance.obj.Call("showWaitDialog");
+			AdsHandler.Instance.androidNative.Call("showWaitDialog");
 			enableButtons();
         }else{
 			enableButtons();
@@ -265,7 +265,7 @@ public class FSCMainScript : MonoBehaviour {
 	/// </summary>
 	private void Callback(FBResult result) {
 		AdsHandler.Instance.loadAndroidNative();
-		AdsHandler.Instance.obj.Call("hideWaitDialog");
+		AdsHandler.Instance.androidNative.Call("hideWaitDialog");
 		CallFBLogout();
         if (!string.IsNullOrEmpty(result.Error)){
             Debug.Log("Error Response:\n" + result.Error);
@@ -273,7 +273,7 @@ public class FSCMainScript : MonoBehaviour {
 		else if (!string.IsNullOrEmpty(result.Text)){
             Debug.Log("Success Response:\n" + result.Text);
 			AdsHandler.Instance.loadAndroidNative();
-			AdsHandler.Instance.obj.Call("showToast","Photo posted successfully!");
+			AdsHandler.Instance.androidNative.Call("showToast","Photo posted successfully!");
 		}else if (result.Texture != null){
             Debug.Log("Success Response: texture\n");
 		}else{
@@ -306,7 +306,7 @@ public class FSCMainScript : MonoBehaviour {
 #region screenshotCapture
 	
 	public void CaptureScreen(){
-		AdsHandler.Instance.obj.Call("showProgressDialog");
+		AdsHandler.Instance.androidNative.Call("showProgressDialog");
 		// Buttons stay disabled until screenShotCapture re-enables them.
 		disableButtons();
 		// On mobile, Unity writes this relative file name under persistentDataPath, the folder
@@ -315,11 +315,11 @@ public class FSCMainScript : MonoBehaviour {
 		Debug.Log("Application Data-->" + Application.persistentDataPath);
 	}
 	
-	public void screenShotCapture(string test){
+	public void screenShotCapture(string message){
 		Debug.Log("SCREENSHOT CAPTURED");
-		AdsHandler.Instance.obj.Call("savePhoto",Application.persistentDataPath);
+		AdsHandler.Instance.androidNative.Call("savePhoto",Application.persistentDataPath);
 		enableButtons();
-		AdsHandler.Instance.obj.Call("showToast","Wallpaper personalized successfully !");
+		AdsHandler.Instance.androidNative.Call("showToast","Wallpaper personalized successfully !");
 	}
 #endregion
 }

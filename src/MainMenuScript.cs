@@ -92,7 +92,7 @@ public class MainMenuScript : MonoBehaviour
             if (Input.GetKeyDown(KeyCode.Escape))
             {
                 AdsHandler.Instance.loadAndroidNative();
-                AdsHandler.Instance.obj.Call("showAlert", "exitGame", "MenuMainObject", "Are you sure you want to exit ?");
+                AdsHandler.Instance.androidNative.Call("showAlert", "exitGame", "MenuMainObject", "Are you sure you want to exit ?");
             }
         }
     }
